@@ -918,6 +918,7 @@ public class CarSelectionScript : MonoBehaviour {
 				colorPrice.text = string.Empty;
 				if(selectUnselect(1,PlayerPrefs.GetInt("ActiveColor",0))){
 					colorSelectedBtn.SetActive(true);
+					selectColorButton.SetActive(false);
 				}else{
 					colorSelectedBtn.SetActive(false);
 					selectColorButton.SetActive(true);
@@ -946,6 +947,7 @@ public class CarSelectionScript : MonoBehaviour {
 				colorPrice.text = string.Empty;
 				if(selectUnselect(2,PlayerPrefs.GetInt("ActiveColor",0))){
 					colorSelectedBtn.SetActive(true);
+					selectColorButton.SetActive(false);
 				}else{
 					colorSelectedBtn.SetActive(false);
 					selectColorButton.SetActive(true);
@@ -971,6 +973,7 @@ public class CarSelectionScript : MonoBehaviour {
 				colorPrice.text = string.Empty;
 				if(selectUnselect(3,PlayerPrefs.GetInt("ActiveColor",0))){
 					colorSelectedBtn.SetActive(true);
+					selectColorButton.SetActive(false);
 				}else{
 					colorSelectedBtn.SetActive(false);
 					selectColorButton.SetActive(true);
@@ -997,6 +1000,7 @@ public class CarSelectionScript : MonoBehaviour {
 				colorPriceImage.SetActive (false);
 				if(selectUnselect(4,PlayerPrefs.GetInt("ActiveColor",0))){
 					colorSelectedBtn.SetActive(true);
+					selectColorButton.SetActive(false);
 				}else{
 					colorSelectedBtn.SetActive(false);
 					selectColorButton.SetActive(true);
@@ -1022,6 +1026,7 @@ public class CarSelectionScript : MonoBehaviour {
 				colorPriceImage.SetActive (false);
 				if(selectUnselect(5,PlayerPrefs.GetInt("ActiveColor",0))){
 					colorSelectedBtn.SetActive(true);
+					selectColorButton.SetActive(false);
 				}else{
 					colorSelectedBtn.SetActive(false);
 					selectColorButton.SetActive(true);

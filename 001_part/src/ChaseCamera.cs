@@ -51,7 +51,7 @@ public class ChaseCamera : MonoBehaviour {
 		mapButtons.SetActive(true);
 
 		//chaseCar should mimic the users' car.
-		GameObject.FindGameObjectWithTag("chaseCar").GetComponent<chaseSceneScript>().enabled = true;
+		GameObject.FindGameObjectWithTag("chaseCar").GetComponent<ChaseCamera>().enabled = true;
 		GameObject.FindGameObjectWithTag("chaseCar").GetComponent<NavMeshAgent>().enabled = true;
 	}
 }

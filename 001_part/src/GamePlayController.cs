@@ -286,50 +286,25 @@ public class GamePlayController : MonoBehaviour
 			case 5:
 				carBodies[4].SetActive(true);
 				
-				switch (PlayerData.GetDecal())
+				switch (PlayerData.GetColor())
 				{
 					case 1:
-						lamboDecals[0].SetActive(true);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(false);
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[0];
 						break;
 					case 2:
-						lamboDecals[0].SetActive(false);
-						lamboDecals[1].SetActive(true);
-						lamboDecals[2].SetActive(false);
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[1];
 						break;
 					case 3:
-						lamboDecals[0].SetActive(false);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(true);
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[2];
+						break;
+					case 4:
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[3];
+						break;
+					case 5:
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[4];
 						break;
 					default:
-						lamboDecals[0].SetActive(true);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(false);
-						break;
-				}
-				switch (PlayerData.GetDecal())
-				{
-					case 1:
-						lamboDecals[0].SetActive(true);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(false);
-						break;
-					case 2:
-						lamboDecals[0].SetActive(false);
-						lamboDecals[1].SetActive(true);
-						lamboDecals[2].SetActive(false);
-						break;
-					case 3:
-						lamboDecals[0].SetActive(false);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(true);
-						break;
-					default:
-						lamboDecals[0].SetActive(true);
-						lamboDecals[1].SetActive(false);
-						lamboDecals[2].SetActive(false);
+						GameObject.FindGameObjectWithTag("carBody").GetComponent<MeshRenderer>().material = audi[4];
 						break;
 				}
 				switch (PlayerData.GetDecal())
