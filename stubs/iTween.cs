@@ -64,26 +64,21 @@ public class iTween : MonoBehaviour
 		return cameraFade;
 	}
 
-	/// <summary>
-	/// Takes the fade from where it stands to "amount" in "time" seconds.
-	/// </summary>
 	public static void CameraFadeTo(Hashtable args)
 	{
-		if (!cameraFade)
-		{
-			Debug.Log("iTween: no camera fade to change; CameraFadeAdd() comes first");
-			return;
-		}
-		iTween tween = Launch(cameraFade, "fade", args);
-		tween.fromAmount = cameraFadeAmount;
-		tween.toAmount = Convert.ToSingle(args["amount"]);
-		tween.Run();
+		Fade(args, false);
+	}
+
+	public static void CameraFadeFrom(Hashtable args)
+	{
+		Fade(args, true);
 	}
 
 	/// <summary>
-	/// Starts the fade at "amount" and takes it back to where it stood in "time" seconds.
+	/// Takes the fade from where it stands to "amount" in "time" seconds, or, going back, starts
+	/// it at "amount" and takes it back to where it stood.
 	/// </summary>
-	public static void CameraFadeFrom(Hashtable args)
+	static void Fade(Hashtable args, bool back)
 	{
 		if (!cameraFade)
 		{
@@ -91,8 +86,9 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		iTween tween = Launch(cameraFade, "fade", args);
-		tween.fromAmount = Convert.ToSingle(args["amount"]);
-		tween.toAmount = cameraFadeAmount;
+		float amount = Convert.ToSingle(args["amount"]);
+		tween.fromAmount = back ? amount : cameraFadeAmount;
+		tween.toAmount = back ? cameraFadeAmount : amount;
 		tween.Run();
 	}
 
@@ -103,8 +99,7 @@ public class iTween : MonoBehaviour
 	{
 		foreach (iTween running in target.components.FindAll(c => c is iTween other && other.type == type))
 		{
-			running.destroyed = true;
-			target.components.Remove(running);
+			Engine.Remove(running);
 		}
 		iTween tween = target.AddComponent<iTween>();
 		tween.type = type;
