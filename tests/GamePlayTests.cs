@@ -127,6 +127,9 @@ public class GamePlayTests
 		Game.Run("click siren");
 		Assert.False(sound.isPlaying);
 		Assert.False(Game.Shown("ferrari siren"));
+		Game.Run("click siren", "click Pause", "click Restart", "click siren");
+		Assert.True(Host.Find("sirenSound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(Game.Shown("ferrari siren"));
 	}
 
 	[Fact]

@@ -107,9 +107,10 @@ public class GarageTests
 		Game.Run("click backSelect");
 		Assert.Equal("porche black", Game.Material("porche body"));
 		Assert.True(Game.Shown("mainPanel"));
+		Assert.True(Host.Find("color").GetComponent<Button>().interactable);
 
 		PlayerPrefs.SetInt("Currency", 1000);
-		Game.Run("click decals", "click color", "click yellow", "click buyColor");
+		Game.Run("click color", "click yellow", "click buyColor");
 		Assert.Equal(450, PlayerPrefs.GetInt("Currency"));
 		Assert.True(PlayerData.CheckUnlockColor(1, 3));
 		Assert.True(Game.Shown("selectColor"));
@@ -122,6 +123,8 @@ public class GarageTests
 		Assert.Equal("porche yellow", Game.Material("porche body"));
 		Assert.True(Game.Shown("mainPanel") && Game.Shown("backMain"));
 		Assert.False(Game.Shown("colorPanel"));
+		Game.Run("click color", "click red", "click backSelect");
+		Assert.Equal("porche yellow", Game.Material("porche body"));
 	}
 
 	[Fact]
@@ -136,19 +139,22 @@ public class GarageTests
 		Game.Run("click nextRim");
 		Assert.Equal("rim 2", Game.Material("porche BackRight"));
 		Assert.Equal("600 SP", Game.Text("wheelPrice"));
-		Assert.True(Game.Shown("buyRim") && Game.Shown("wheelLockImage"));
+		Assert.True(Game.Shown("buyRim") && Game.Shown("wheelLockImage") && Game.Shown("wheelPriceImage"));
+		Assert.False(Game.Shown("wheelSelected"));
 		Game.Run("click prevRim");
 		Assert.Equal("rim 1", Game.Material("porche BackRight"));
-		Assert.True(Game.Shown("selectRim"));
+		Assert.True(Game.Shown("wheelSelected"));
+		Assert.False(Game.Shown("selectRim") || Game.Shown("wheelPriceImage"));
 		Game.Run("click rim6");
 		Assert.Equal("rim 6", Game.Material("porche FrontLeft"));
 		Assert.True(Game.Shown("buyRim"));
 		Game.Run("click backRim");
 		Assert.Equal("rim 1", Game.Material("porche FrontLeft"));
 		Assert.True(Host.Find("cameraRig").GetComponent<SmoothFollowOld>().enabled);
+		Assert.True(Host.Find("wheels").GetComponent<Button>().interactable);
 
 		PlayerPrefs.SetInt("Currency", 1000);
-		Game.Run("click color", "click wheels", "click rim3", "click buyRim");
+		Game.Run("click wheels", "click rim3", "click buyRim");
 		Assert.Equal(400, PlayerPrefs.GetInt("Currency"));
 		Assert.True(PlayerData.CheckUnlockRim(1, 3));
 		Assert.True(Game.Shown("selectRim"));
@@ -159,6 +165,8 @@ public class GarageTests
 		Assert.Equal(3, PlayerPrefs.GetInt("ActiveRim"));
 		Assert.Equal("rim 3", Game.Material("porche FrontLeft"));
 		Assert.False(Game.Shown("rimPanel"));
+		Game.Run("click wheels", "click rim6", "click backRim");
+		Assert.Equal("rim 3", Game.Material("porche FrontLeft"));
 	}
 
 	[Fact]
@@ -181,9 +189,10 @@ public class GarageTests
 		Game.Run("click backDecal");
 		Assert.True(Game.Shown("porche decal 1"));
 		Assert.False(Game.Shown("porche decal 2"));
+		Assert.True(Host.Find("decals").GetComponent<Button>().interactable);
 
 		PlayerPrefs.SetInt("Currency", 1000);
-		Game.Run("click color", "click decals", "click deca_3", "click buyDecal");
+		Game.Run("click decals", "click deca_3", "click buyDecal");
 		Assert.Equal(500, PlayerPrefs.GetInt("Currency"));
 		Assert.True(PlayerData.CheckUnlockDecal(1, 3));
 		Game.Run("click deca_1");
@@ -193,6 +202,8 @@ public class GarageTests
 		Assert.Equal(3, PlayerPrefs.GetInt("ActiveDecal"));
 		Assert.True(Game.Shown("porche decal 3"));
 		Assert.False(Game.Shown("decalPanel"));
+		Game.Run("click decals", "click deca_2", "click backDecal");
+		Assert.True(Game.Shown("porche decal 3"));
 	}
 
 	[Fact]

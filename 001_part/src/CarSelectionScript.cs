@@ -67,7 +67,8 @@ public class CarSelectionScript : MonoBehaviour {
 	GameObject[] wheelTemps;
 	/// <summary>
 	/// tempWheel, tempDecal and tempColor keep the value in effect when a sub-panel opened. The
-	/// back buttons restore it unless a select or buy set the matching Constants flag.
+	/// back buttons restore it unless a buy in that visit set the matching Constants flag, which
+	/// the tab clears when it opens the panel.
 	/// </summary>
 	int tempWheel;
 	int tempDecal;
@@ -899,6 +900,7 @@ public class CarSelectionScript : MonoBehaviour {
 				selectColorButton.SetActive(true);
 			}
 			tempColor = PlayerData.GetColor ();
+			Constants.isColorBught = false;
 			mainPanel.SetActive (false);
 			mainMenuButton.SetActive (false);
 			colorPanel.SetActive (true);
@@ -1054,6 +1056,7 @@ public class CarSelectionScript : MonoBehaviour {
 			colorPanel.SetActive (false);
 			decalPanel.SetActive (false);
 			tempWheel = PlayerData.GetRim ();
+			Constants.isRimBought = false;
 			if(selectUnselect(PlayerData.GetRim(),PlayerPrefs.GetInt("ActiveRim",0))){
 				wheelSelectedBtn.SetActive(true);
 				selectWheelButton.SetActive(false);
@@ -1080,6 +1083,7 @@ public class CarSelectionScript : MonoBehaviour {
 			rimBtn.interactable=true;
 			decalBtn.interactable=false;
 			tempDecal = PlayerData.GetDecal ();
+			Constants.isDecalBought = false;
 			Debug.Log ("inside decalPanel boughtCheck is: " + Constants.isDecalBought);
 			mainPanel.SetActive (false);
 			mainMenuButton.SetActive (false);
@@ -1205,20 +1209,7 @@ public class CarSelectionScript : MonoBehaviour {
 				btnClick.Play ();
 			}
             if (PlayerData.GetRim() < 8) {
-                PlayerData.SaveCarRim (PlayerData.GetRim() + 1, PlayerData.GetCar());
-				if (PlayerData.CheckUnlockRim (PlayerData.GetCar(),PlayerData.GetRim())) {
-					Debug.Log ("red true");
-					wheelLockImage.SetActive (false);
-					wheelPrice.text = string.Empty;
-					selectWheelButton.SetActive (true);
-					buyWheelButton.SetActive (false);
-				} else {
-					Debug.Log ("red false");
-					wheelPrice.text = getCarTyrePrice (PlayerData.GetCar(),PlayerData.GetRim()) + " SP";
-					wheelLockImage.SetActive (true);
-					selectWheelButton.SetActive (false);
-					buyWheelButton.SetActive (true);
-				}
+				changeWheel (PlayerData.GetRim() + 1);
             }
 			
         } else if (button.tag == "prevRim") {
@@ -1226,20 +1217,7 @@ public class CarSelectionScript : MonoBehaviour {
 				btnClick.Play ();
 			}
             if (PlayerData.GetRim() > 1) {
-                PlayerData.SaveCarRim (PlayerData.GetRim() - 1, PlayerData.GetCar());
-				if (PlayerData.CheckUnlockRim (PlayerData.GetCar(),PlayerData.GetRim())) {
-					Debug.Log ("red true");
-					wheelLockImage.SetActive (false);
-					wheelPrice.text = string.Empty;
-					selectWheelButton.SetActive (true);
-					buyWheelButton.SetActive (false);
-				} else {
-					Debug.Log ("red false");
-					wheelPrice.text = getCarTyrePrice (PlayerData.GetCar(),PlayerData.GetRim()) + " SP";
-					wheelLockImage.SetActive (true);
-					selectWheelButton.SetActive (false);
-					buyWheelButton.SetActive (true);
-				}
+				changeWheel (PlayerData.GetRim() - 1);
             }
 			
         } else if (button.tag == "levels") {
@@ -1266,6 +1244,7 @@ public class CarSelectionScript : MonoBehaviour {
 			} else {
 				Constants.isColorBught = false;
 			}
+			colorBtn.interactable=true;
 			colorPanel.SetActive (false);
 			mainPanel.SetActive (true);
         } else if (button.tag == "backRim") {
@@ -1277,6 +1256,7 @@ public class CarSelectionScript : MonoBehaviour {
 			} else {
 				Constants.isRimBought = false;
 			}
+			rimBtn.interactable=true;
 			smoothFollowObject.GetComponent<SmoothFollowOld> ().enabled = true;
 			rimPanel.SetActive (false);
 			mainPanel.SetActive (true);
@@ -1291,6 +1271,7 @@ public class CarSelectionScript : MonoBehaviour {
 				Debug.Log ("inside backDecal false boughtCheck is: " + Constants.isDecalBought);
 				Constants.isDecalBought = false;
 			}
+			decalBtn.interactable=true;
 			smoothFollowObject.GetComponent<SmoothFollowOld> ().enabled = true;
 			decalPanel.SetActive (false);
 			mainPanel.SetActive (true);
@@ -1358,8 +1339,7 @@ public class CarSelectionScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Makes the browsed rim the active one and returns to the main panel. Setting isRimBought
-	/// makes a later Back keep this rim instead of reverting it.
+	/// Makes the browsed rim the active one and returns to the main panel.
 	/// </summary>
 	public void selectRim(){
 		Constants.isRimBought = true;
@@ -2004,8 +1984,7 @@ public class CarSelectionScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Makes the browsed colour the active one and closes the paint panel. The flag stops Back from
-	/// restoring the earlier colour.
+	/// Makes the browsed colour the active one and closes the paint panel.
 	/// </summary>
 	public void selectColor(){
 		Constants.isColorBught = true;
@@ -2423,8 +2402,7 @@ public class CarSelectionScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Makes the browsed decal the active one and closes the decal panel. The flag stops Back from
-	/// restoring the earlier decal.
+	/// Makes the browsed decal the active one and closes the decal panel.
 	/// </summary>
 	public void selectDecal(){
 		Debug.Log ("inside selectDecal() boughtCheck is: " + Constants.isDecalBought);

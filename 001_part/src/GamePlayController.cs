@@ -76,11 +76,12 @@ public class GamePlayController : MonoBehaviour
 		}
 
 		// Constants fields are static and keep their values across scene loads. Clearing these
-		// here stops a restart from seeing the previous run's completion or reward state.
+		// here stops a restart from seeing the previous run's completion, reward or siren state.
 		Constants.levelFiveFirstCheck = false;
 		Constants.levelFiveSecondCheck = false;
 		Constants.isLevelComplete = false;
 		Constants.rewardOnceCheck = false;
+		Constants.isSirenPlaying = false;
 
 		// ActiveCar 1..5 activates carBodies[value - 1]. Any other value, including 0 when the key
 		// is missing, uses the first car.
@@ -720,9 +721,8 @@ public class GamePlayController : MonoBehaviour
 		}
 		else if (button.tag == "siren")
 		{
-			// Constants.isSirenPlaying is static and is not cleared in Start, so the toggle keeps
-			// its state across scene loads. carSirens uses the same ActiveCar mapping as
-			// carBodies.
+			// Constants.isSirenPlaying is static and is cleared in Start, so each load starts with
+			// the siren off. carSirens uses the same ActiveCar mapping as carBodies.
 			if (Constants.isSirenPlaying)
 			{
 				sirenSound.Stop();
