@@ -137,7 +137,7 @@ public class GamePlayTests
 	{
 		StartLevel(1);
 
-		Game.Run("enter arrestZone");
+		Game.Run("enter arrestZone", "leave arrestZone trafficCar");
 		Assert.Equal("00:00", Game.Text("timer"));
 		Game.Run("wait 1");
 		Assert.Equal("01:00", Game.Text("timer"));
@@ -195,7 +195,7 @@ public class GamePlayTests
 	{
 		StartLevel(1);
 
-		Game.Run("enter finishZone", "wait 8.9");
+		Game.Run("enter finishZone", "leave finishZone trafficCar", "wait 8.9");
 		Assert.False(Game.Shown("levelCompleteLayer"));
 		string printed = Game.Run("wait 0.2");
 		Assert.True(Game.Shown("levelCompleteLayer"));

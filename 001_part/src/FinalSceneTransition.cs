@@ -61,8 +61,8 @@ public class FinalSceneTransition : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This object's own tag picks the sequence. Any collider that is not the player clears
-	/// triggerCheck and stops the countdown.
+	/// This object's own tag picks the sequence. Only the player starts or clears the countdown;
+	/// other colliders leave it as it is.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		Debug.Log ("inside LevelOneController OnTriggerEnter, other is: " +  other.gameObject.tag + " gameObject is: " +  gameObject.tag);
@@ -78,15 +78,17 @@ public class FinalSceneTransition : MonoBehaviour {
 			triggerCheck = true;
 			Invoke ("Chase_FadeToArrestCamera", 3.0f);
 		}
-		else  {
+		else if (other.gameObject.tag == "Player") {
 			triggerCheck = false;
 		}
 	}
 
 	void OnTriggerExit(Collider other){
+		if (other.gameObject.tag != "Player")
+			return;
 		triggerCheck = false;
-		// Leaving before 3 s cancels the pending fade. Coroutines that are already running are not
-		// stopped.
+		// The player leaving before 3 s cancels the pending fade. Coroutines that are already
+		// running are not stopped.
 		CancelInvoke ();
 	}
 

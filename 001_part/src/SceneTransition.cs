@@ -72,8 +72,10 @@ public class SceneTransition : MonoBehaviour
 
 	void OnTriggerExit (Collider other)
 	{
-		// Any collider leaving resets the timer and cancels pending fades; coroutines already
+		// Only the player leaving resets the timer and cancels pending fades; coroutines already
 		// started keep running.
+		if (other.gameObject.tag != "Player")
+			return;
 		triggerCheck = false;
 		CancelInvoke ();
 	}

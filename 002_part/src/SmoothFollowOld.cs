@@ -41,12 +41,12 @@ public class SmoothFollowOld : MonoBehaviour
         heightDamping = 2f;
         rotationDamping = 3f;
         viewDistance = 20;
-        w = Screen.width;
-        h = Screen.height;
     }
 
     public virtual void Start()
     {
+        w = Screen.width;
+        h = Screen.height;
         this.platform = ((int) Application.platform);
         // The rects are scaled once here, so a resolution change after Start leaves them at the
         // old size.
