@@ -190,13 +190,16 @@ public class CarSelectionScript : MonoBehaviour {
 		}
 		
 		Debug.Log ("carType: " + PlayerData.GetCar() + " carColor: " + PlayerData.GetColor() + " carDecal: " + PlayerData.GetDecal() + " carRim: " + PlayerData.GetRim());
-		// Each case switches its own car on before painting it and switches the remaining cars off
-		// afterwards. The body lookup below runs while cars shown earlier in the array may still
-		// be active for that frame.
+		// Each case switches its own car on and the remaining cars off before painting it, so the
+		// body lookup below finds only the shown car.
 		switch (PlayerData.GetCar()) {
 		case 1:
 			Debug.Log ("inside porche");
 			cars [0].SetActive (true);
+			cars [1].SetActive (false);
+			cars [2].SetActive (false);
+			cars [3].SetActive (false);
+			cars [4].SetActive (false);
 
 			switch (PlayerData.GetColor()) {
 			case 1:
@@ -244,15 +247,14 @@ public class CarSelectionScript : MonoBehaviour {
 				porcheDecals [2].SetActive (false);
 				break;
 			}
-			cars [1].SetActive (false);
-			cars [2].SetActive (false);
-			cars [3].SetActive (false);
-			cars [4].SetActive (false);
 			break;
 		case 2:
 			Debug.Log ("inside chevy");
 			cars [0].SetActive (false);
 			cars [1].SetActive (true);
+			cars [2].SetActive (false);
+			cars [3].SetActive (false);
+			cars [4].SetActive (false);
 			switch (PlayerData.GetColor()) {
 			case 1:
 				GameObject.FindGameObjectWithTag ("carBody").GetComponent<MeshRenderer> ().material = chevy [0];
@@ -296,15 +298,14 @@ public class CarSelectionScript : MonoBehaviour {
 				chevyDecals [2].SetActive (false);
 				break;
 			}
-			cars [2].SetActive (false);
-			cars [3].SetActive (false);
-			cars [4].SetActive (false);
 			break;
 		case 3:
 			Debug.Log ("inside ferrari");
 			cars [0].SetActive (false);
 			cars [1].SetActive (false);
 			cars [2].SetActive (true);
+			cars [3].SetActive (false);
+			cars [4].SetActive (false);
 			switch (PlayerData.GetColor()) {
 			case 1:
 				GameObject.FindGameObjectWithTag ("carBody").GetComponent<MeshRenderer> ().material = ferrari [0];
@@ -348,8 +349,6 @@ public class CarSelectionScript : MonoBehaviour {
 				ferrariDecals [2].SetActive (false);
 				break;
 			}
-			cars [3].SetActive (false);
-			cars [4].SetActive (false);
 			break;
 		case 4:
 			Debug.Log ("inside lambo");
@@ -357,6 +356,7 @@ public class CarSelectionScript : MonoBehaviour {
 			cars [1].SetActive (false);
 			cars [2].SetActive (false);
 			cars [3].SetActive (true);
+			cars [4].SetActive (false);
 			switch (PlayerData.GetColor()) {
 			case 1:
 				GameObject.FindGameObjectWithTag ("carBody").GetComponent<MeshRenderer> ().material = lambo [0];
@@ -400,7 +400,6 @@ public class CarSelectionScript : MonoBehaviour {
 				lamboDecals [2].SetActive (false);
 				break;
 			}
-			cars [4].SetActive (false);
 			break;
 		case 5:
 			Debug.Log ("inside audi");
@@ -456,6 +455,10 @@ public class CarSelectionScript : MonoBehaviour {
 		// Car values outside 1..5 render as car 1, with car 1's paints and decals.
 		default:
 			cars [0].SetActive (true);
+			cars [1].SetActive (false);
+			cars [2].SetActive (false);
+			cars [3].SetActive (false);
+			cars [4].SetActive (false);
 			switch (PlayerData.GetColor()) {
 			case 1:
 				GameObject.FindGameObjectWithTag ("carBody").GetComponent<MeshRenderer> ().material = porche [0];
@@ -500,10 +503,6 @@ public class CarSelectionScript : MonoBehaviour {
 				porcheDecals [2].SetActive (false);
 				break;
 			}
-			cars [1].SetActive (false);
-			cars [2].SetActive (false);
-			cars [3].SetActive (false);
-			cars [4].SetActive (false);
 			break;
 			
 		}
